@@ -1,0 +1,167 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Resources;
+using System.Windows.Forms;
+using System.Reflection;
+using element.controls;
+
+namespace dalnoza.print
+{
+	/// <summary>
+	/// Summary description for ImageViewListItem.
+	/// </summary>
+	public partial class ImageViewListItem : UserControl
+	{
+		public bool ImageChecked { get; set; }
+
+		public bool IsCut
+		{
+			set
+			{
+				_isCut = value;
+			}
+		}
+
+		public bool IsResize
+		{
+			set
+			{
+				_isResize = value;
+			}
+		}
+
+		public float PrintWidth
+		{
+			set
+			{
+				_printWidth = value;
+			}
+		}
+
+		public float PrintHeight
+		{
+			set
+			{
+				_printHeight = value;
+			}
+		}
+
+		public float PaperWidth
+		{
+			set
+			{
+				_paperWidth = value;
+			}
+		}
+
+		public float PaperHeight
+		{
+			set
+			{
+				_paperHeight = value;
+			}
+		}
+
+		public string ID
+		{
+			set
+			{
+				_id = value;
+			}
+		}
+
+		/// <summary>
+		/// Abort callback for GDI+ thumbnail generation. Returning false means generation is never
+		/// cancelled.
+		/// </summary>
+		public bool ThumbnailCallback()
+		{
+			return false;
+		}
+
+		private bool _isCut = false;
+
+		private bool _isResize = false;
+
+		private ResourceManager resourceManager;
+
+		private string _id;
+
+		public string _imagepath;
+
+		private float _paperWidth;
+
+		private float _paperHeight;
+
+		private float _printWidth;
+
+		private float _printHeight;
+
+		private Panel panel1;
+
+		private CheckBox checkBox1;
+
+		private IContainer components = null;
+
+		public Button btnResize;
+
+		public Button btnCut;
+
+		/// <summary>
+		/// Builds one preview tile. The source picture is scaled down so it fits the image
+		/// rectangle.
+		/// </summary>
+		public ImageViewListItem(string imagePath, float printWidth, float printHeight, int index, float paperWidth, float paperHeight)
+		{
+			SetStyle(ControlStyles.DoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+			BackColor = Color.FromArgb(209, 215, 226);
+			DoubleBuffered = true;
+			UpdateStyles();
+			resourceManager = new ResourceManager("dalnoza.print.printrsc", Assembly.GetExecutingAssembly());
+			InitializeComponent();
+			_imagepath = imagePath;
+			Bitmap bitmap;
+			// Photoshop files are not opened with Bitmap directly. They go through the thumbnail
+			// library at up to 200x200 with the aspect ratio kept.
+			if (imagePath.EndsWith(".psd", StringComparison.OrdinalIgnoreCase))
+			{
+				bitmap = new Bitmap(element.controls.MemoryDataBase.CThumbByMatic.GFLThumbImage(element.controls.CReViewFile.ImageClass.Nativer, imagePath, 200, 200, keepRatio: true));
+			}
+			else
+			{
+				// Bitmap(path) keeps the file locked while the bitmap is alive.
+				bitmap = new Bitmap(imagePath);
+			}
+			// SetupControls runs before the paper and print sizes are stored, so it sees the field
+			// defaults.
+			SetupControls();
+			_paperWidth = paperWidth;
+			_paperHeight = paperHeight;
+			_printHeight = printHeight;
+			_printWidth = printWidth;
+			int width = bitmap.Width;
+			int height = bitmap.Height;
+			Rectangle rectangle = GetImageRectangle();
+			// Images are only shrunk, never enlarged. The smaller ratio keeps the aspect ratio.
+			// For example, a 400x200 image in a 100x80 rectangle gives min(0.25, 0.4) = 0.25,
+			// which becomes 100x50.
+			if (width > rectangle.Width || height > rectangle.Height)
+			{
+				float scale = Math.Min((float)rectangle.Width / (float)width, (float)rectangle.Height / (float)height);
+				width = (int)(scale * (float)width);
+				height = (int)(scale * (float)height);
+			}
+		}
+
+		/// <summary>
+		/// Parameterless constructor for the designer. It loads no image and creates no resource
+		/// manager.
+		/// </summary>
+		public ImageViewListItem()
+		{
+			InitializeComponent();
+		}
+
+	}
+}

@@ -1,0 +1,309 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using dalnoza.form;
+
+namespace dalnoza.print
+{
+	/// <summary>
+	/// Summary description for frmPrintImage.
+	/// </summary>
+	public partial class frmPrintImage : StyleForm
+	{
+		/// <summary>
+		/// This overload takes the output DEVMODE by ref, while the private DocumentPropertiesW
+		/// overload below takes the output buffer as a plain pointer. Pick the overload by how the
+		/// output buffer is passed.
+		/// </summary>
+		[DllImport("winspool.drv", EntryPoint="DocumentProperties", SetLastError=true)]
+		public static extern int DocumentProperties(IntPtr hwnd, IntPtr hPrinter,
+			string pDeviceName, ref IntPtr pDevModeOutput,
+			ref IntPtr pDevModeInput, int fMode);
+
+		[DllImport("winspool.drv", EntryPoint="PrinterProperties")]
+		public static extern int PrinterProperties(IntPtr hwnd, IntPtr hPrinter);
+
+		[DllImport("winspool.drv", EntryPoint="OpenPrinter", SetLastError=true)]
+		public static extern int OpenPrinter(string szPrinter, ref IntPtr hPrinter, ref IntPtr pd);
+
+		[DllImport("winspool.drv", EntryPoint="OpenPrinter", SetLastError=true)]
+		public static extern int OpenPrinter(string src, ref IntPtr hPrinter, int i);
+
+		[DllImport("winspool.drv", EntryPoint="ClosePrinter", SetLastError=true)]
+		public static extern int ClosePrinter(IntPtr hPrinter);
+
+		[DllImport("winspool.Drv", EntryPoint="DocumentPropertiesW", SetLastError=true, ExactSpelling=true, CallingConvention=CallingConvention.StdCall)]
+		private static extern int DocumentProperties(IntPtr hwnd, IntPtr hPrinter, [MarshalAs(UnmanagedType.LPWStr)] string pDeviceName, IntPtr pDevModeOutput, ref IntPtr pDevModeInput, int fMode);
+
+		/// <summary>
+		/// Flag values for the fMode argument of DocumentProperties. DM_IN_PROMPT shows the
+		/// driver's settings dialog, and DM_OUT_BUFFER writes the result into the output buffer.
+		/// They can be OR-ed together, giving 6.
+		/// </summary>
+		private const int DM_IN_PROMPT = 4;
+		private const int DM_OUT_BUFFER = 2;
+
+		/// <summary>
+		/// GlobalLock, GlobalUnlock and GlobalFree handle HGLOBAL DEVMODE blocks. Every lock needs
+		/// a matching unlock before the block is freed.
+		/// </summary>
+		[DllImport("kernel32.dll", EntryPoint="GlobalLock")]
+		private static extern IntPtr GlobalLock(IntPtr hMem);
+
+		[DllImport("kernel32.dll", EntryPoint="GlobalUnlock")]
+		private static extern bool GlobalUnlock(IntPtr hMem);
+
+		[DllImport("kernel32.dll", EntryPoint="GlobalFree")]
+		private static extern bool GlobalFree(IntPtr hMem);
+
+		[DllImport("gdi32.dll", EntryPoint="GetDeviceCaps")]
+		private static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
+
+		/// <summary>
+		/// GetDeviceCaps indices for the full paper size in device units, including the margins the
+		/// printer cannot print on.
+		/// </summary>
+		private const int PHYSICALWIDTH = 110;
+
+		private const int PHYSICALHEIGHT = 111;
+
+		private ResourceManager resourceManager;
+
+		protected string _AppPath;
+		private ArrayList imageFiles = new ArrayList();
+
+		private GroupBox groupBox1;
+
+		private GroupBox groupBox2;
+
+		private GroupBox groupBox3;
+
+		private Button button1;
+
+		private Button button2;
+
+		private Button button3;
+
+		private Button btnMinus;
+
+		private Button button4;
+
+		private Button button5;
+
+		private Label label1;
+
+		private Label label2;
+
+		private Label label3;
+
+		private Label label4;
+
+		private PictureBox pictureBox1;
+
+		private Label lblCopies;
+
+		private Label label5;
+
+		private Button button6;
+
+		private Label label6;
+
+		private ContextMenuStrip printerMenu;
+
+		public Button btnDelete;
+
+		private FlowLayoutPanel flowLayoutPanel1;
+
+		private FlowLayoutPanel flowLayoutPanel2;
+
+		private RadioButton radioButton1;
+
+		private RadioButton radioButton2;
+
+		private CheckBox checkBox1;
+
+		public DataSet dsPrintFormat = new DataSet("format");
+
+		public float printWidth;
+
+		public float printHeight;
+
+		/// <summary>
+		/// Name of the print format currently ticked in the format list. The empty string means
+		/// none is selected yet.
+		/// </summary>
+		public string CheckedValue = "";
+
+		private bool flag1 = false;
+
+		private bool flag2 = false;
+
+		private bool flag3 = false;
+
+		/// <summary>
+		/// Copy count shown in lblCopies. It starts at 1, which is why the constructor disables
+		/// btnMinus.
+		/// </summary>
+		private int copies = 1;
+
+		private PrintDocument printDocument = new PrintDocument();
+
+		public int pDPI;
+
+		private string printerName;
+
+		public float PrintablePageWidth;
+
+		public float PrintablePageHeight;
+
+		public int HardH;
+
+		public int HardW;
+
+		private IContainer components = null;
+
+
+		public frmPrintImage(string appPath, ArrayList files)
+		{
+			_AppPath = appPath;
+			imageFiles = files;
+			// The resource manager is created before InitializeComponent and InitializeUI, so it
+			// exists by the time the UI is built.
+			resourceManager = new ResourceManager("dalnoza.print.printrsc", Assembly.GetExecutingAssembly());
+			InitializeComponent();
+			InitializeUI();
+			// PrintFormat.xml must exist in the application folder. ReadXml throws if the file is
+			// missing or malformed, and the form is then not constructed.
+			dsPrintFormat.ReadXml(_AppPath + "\\PrintFormat.xml");
+			BindFormatList(dsPrintFormat);
+			lblCopies.Text = copies.ToString();
+			btnMinus.Enabled = false;
+			// The printer menu is filled before SelectPrinter runs, so a selection can be matched
+			// against the installed printers.
+			foreach (string printer in PrinterSettings.InstalledPrinters)
+			{
+				printerMenu.Items.Add(printer);
+			}
+			// The empty name is passed in place of an explicit printer name.
+			SelectPrinter("");
+			// Images are loaded last, after the format and printer state has been set up.
+			LoadImages(imageFiles);
+		}
+
+		private void btnMin_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("min_in");
+		}
+
+		private void btnMin_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("min_out");
+		}
+
+		private void btnClose_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("close_in");
+		}
+
+		private void btnClose_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("close_out");
+		}
+
+		private void btnDefaultPrinter_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("defaultprinter_in");
+		}
+
+		private void btnDefaultPrinter_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("defaultprinter_out");
+		}
+
+		private void btnPrinterSetting_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("printersetting_in");
+		}
+
+		private void btnPrinterSetting_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("printersetting_out");
+		}
+
+		private void btnMinus_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("minus_in");
+		}
+
+		private void btnMinus_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("minus_out");
+		}
+
+		private void btnPlus_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("plus_in");
+		}
+
+		private void btnPlus_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("plus_out");
+		}
+
+		private void btnDelete_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("delete_in");
+		}
+
+		private void btnDelete_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("delete_out");
+		}
+
+		private void btnAdd_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("add_out");
+		}
+
+		private void btnAdd_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("add_in");
+		}
+
+		private void btnPrint_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("print_in");
+		}
+
+		private void btnPrint_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("print_out");
+		}
+
+		private void btnCancel_MouseEnter(object sender, EventArgs e)
+		{
+			SetButtonImage("cancel_in");
+		}
+
+		private void btnCancel_MouseLeave(object sender, EventArgs e)
+		{
+			SetButtonImage("cancel_out");
+		}
+
+		private void btnMin_Click(object sender, EventArgs e)
+		{
+			base.WindowState = FormWindowState.Minimized;
+		}
+
+		private void btnClose_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+	}
+}

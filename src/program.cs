@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using ePhotoPrinter;
+using KUtil;
+
+namespace dalnoza.print
+{
+	static class Program
+	{
+		static Program()
+        {
+            // Runs once per process, before any static member of Program is used.
+            LanvaRia.Startup();
+        }
+	}
+	public static class ImageAccessor
+	{
+		static ImageAccessor()
+        {
+            // Called here too, so the library is initialized even if ImageAccessor is used first.
+            LanvaRia.Startup();
+        }
+	}
+}

@@ -1,0 +1,82 @@
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace dalnoza.print
+{
+	/// <summary>
+	/// Summary description for ucPrintFormatItem.
+	/// </summary>
+	public partial class ucPrintFormatItem : UserControl
+	{
+		private CheckBox checkBox1;
+
+		private LinkLabel linkLabel1;
+
+		private string _value;
+
+		private string _deleteValue;
+
+		private string _ifDefault;
+
+		private float _printWidth;
+
+		private float _printHeight;
+
+		private Form ownerForm;
+
+		private IContainer components = null;
+
+		public string Value
+		{
+			set
+			{
+				_value = value;
+			}
+		}
+
+		public string DeleteValue
+		{
+			set
+			{
+				_deleteValue = value;
+			}
+		}
+
+		public string IfDefault
+		{
+			set
+			{
+				_ifDefault = value;
+			}
+		}
+
+		public float PrintWidth
+		{
+			set
+			{
+				_printWidth = value;
+			}
+		}
+
+		public float PrintHeight
+		{
+			set
+			{
+				_printHeight = value;
+			}
+		}
+
+		/// <summary>
+		/// One row of the format list, built from a PrintFormat row. The owner is stored before
+		/// BindData, so binding, including the delete link, can refer to the owning form.
+		/// </summary>
+		public ucPrintFormatItem(DataRow row, Form owner)
+		{
+			InitializeComponent();
+			ownerForm = owner;
+			BindData(row);
+		}
+
+	}
+}
