@@ -108,6 +108,10 @@ namespace dalnoza.print
 
 		public Button btnCut;
 
+		private Image _image;
+
+		private Image _thumbnail;
+
 		/// <summary>
 		/// Builds one preview tile. The source picture is scaled down so it fits the image
 		/// rectangle.
@@ -152,6 +156,8 @@ namespace dalnoza.print
 				width = (int)(scale * (float)width);
 				height = (int)(scale * (float)height);
 			}
+			_image = bitmap;
+			_thumbnail = bitmap.GetThumbnailImage(width, height, ThumbnailCallback, IntPtr.Zero);
 		}
 
 		/// <summary>
@@ -163,5 +169,61 @@ namespace dalnoza.print
 			InitializeComponent();
 		}
 
+		/// <summary>
+		/// Shows on the Cut and Resize buttons which of the two is on.
+		/// </summary>
+		private void SetupControls()
+		{
+			btnCut.BackgroundImage = (Image)resourceManager.GetObject(_isCut ? "cut_press" : "cut_up");
+			btnResize.BackgroundImage = (Image)resourceManager.GetObject(_isResize ? "suoxiao_press" : "suoxiao_up");
+		}
+
+		/// <summary>
+		/// The paper's place on the tile: the paper fitted into the space above panel1, centred.
+		/// </summary>
+		private Rectangle GetImageRectangle()
+		{
+			Rectangle space = new Rectangle(8, 8, Width - 16, panel1.Top - 16);
+			float scale = Math.Min(space.Width / _paperWidth, space.Height / _paperHeight);
+			return Rectangle.Round(Centre(space, _paperWidth * scale, _paperHeight * scale));
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			Rectangle paper = GetImageRectangle();
+			e.Graphics.FillRectangle(Brushes.White, paper);
+			RectangleF area = DrawPicture(e.Graphics, paper, false);
+			e.Graphics.DrawRectangle(Pens.Red, area.X, area.Y, area.Width, area.Height);
+		}
+
+		/// <summary>
+		/// Draws the picture on paper, in the tile or on the printed page: the print area (the whole
+		/// paper when no format is ticked) is centred on the paper; cut scales the picture to cover
+		/// the area and crops the overflow evenly, resize scales it to fit inside, centred.
+		/// The printed page (print) takes the full picture, the tile its thumbnail. Returns the print area.
+		/// </summary>
+		public RectangleF DrawPicture(Graphics g, RectangleF paper, bool print)
+		{
+			Image image = print ? _image : _thumbnail;
+			RectangleF area = paper;
+			if (_printWidth > 0 && _printHeight > 0)
+			{
+				float inch = paper.Width / _paperWidth;
+				area = Centre(paper, _printWidth * inch, _printHeight * inch);
+			}
+			float widthScale = area.Width / image.Width;
+			float heightScale = area.Height / image.Height;
+			float scale = _isCut ? Math.Max(widthScale, heightScale) : Math.Min(widthScale, heightScale);
+			g.SetClip(area);
+			g.DrawImage(image, Centre(area, image.Width * scale, image.Height * scale));
+			g.ResetClip();
+			return area;
+		}
+
+		private static RectangleF Centre(RectangleF space, float width, float height)
+		{
+			return new RectangleF(space.X + (space.Width - width) / 2, space.Y + (space.Height - height) / 2, width, height);
+		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Resources;
@@ -168,6 +169,11 @@ namespace dalnoza.print
 
 		private IContainer components = null;
 
+		/// <summary>
+		/// For each window button, by the name SetButtonImage is given: the button, its normal picture and its hover picture.
+		/// </summary>
+		private Hashtable buttonImages;
+
 
 		public frmPrintImage(string appPath, ArrayList files)
 		{
@@ -304,6 +310,94 @@ namespace dalnoza.print
 		private void btnClose_Click(object sender, EventArgs e)
 		{
 			Close();
+		}
+
+		private void InitializeUI()
+		{
+			buttonImages = new Hashtable
+			{
+				{ "min", new object[] { btnMin, "button_noneBG", "button_BG" } },
+				{ "close", new object[] { btnClose, "button_noneBG", "button_BG" } },
+				{ "defaultprinter", new object[] { button2, "moren_up", "moren_over" } },
+				{ "printersetting", new object[] { button3, "shezhi_up", "shezhi_over" } },
+				{ "minus", new object[] { btnMinus, "picminus_up", "picminus_over" } },
+				{ "plus", new object[] { button4, "picadd_up", "picadd_over" } },
+				{ "delete", new object[] { btnDelete, "button1_bg", "button1_bg_over" } },
+				{ "add", new object[] { button1, "button1_bg", "button1_bg_over" } },
+				{ "print", new object[] { button5, "button1_bg", "button1_bg_over" } },
+				{ "cancel", new object[] { button6, "button1_bg", "button1_bg_over" } }
+			};
+			foreach (string name in buttonImages.Keys)
+			{
+				SetButtonImage(name + "_out");
+			}
+			pictureBox1.Image = (Image)resourceManager.GetObject("copy_pic");
+			button5.Image = (Image)resourceManager.GetObject("print_ico");
+		}
+
+		/// <summary>
+		/// name is "<button>_in" on mouse enter and "<button>_out" on leave; a disabled minus button shows picminus_none.
+		/// </summary>
+		private void SetButtonImage(string name)
+		{
+			object[] entry = (object[])buttonImages[name.Substring(0, name.LastIndexOf('_'))];
+			Button button = (Button)entry[0];
+			string picture = (string)entry[name.EndsWith("_in") ? 2 : 1];
+			button.BackgroundImage = (Image)resourceManager.GetObject(button.Enabled ? picture : "picminus_none");
+		}
+
+		private void BindFormatList(DataSet ds)
+		{
+			CheckedValue = "";
+			printWidth = 0;
+			printHeight = 0;
+			flowLayoutPanel1.Controls.Clear();
+			foreach (DataRow row in ds.Tables[0].Rows)
+			{
+				flowLayoutPanel1.Controls.Add(new ucPrintFormatItem(row, this));
+			}
+			UpdateImages();
+		}
+
+		/// <summary>
+		/// Selects the printer of that name ("" = the system default), shows it and hands its paper size, in inches, to the tiles.
+		/// </summary>
+		private void SelectPrinter(string name)
+		{
+			printDocument.PrinterSettings.PrinterName = name == "" ? new PrinterSettings().PrinterName : name;
+			printerName = printDocument.PrinterSettings.PrinterName;
+			label2.Text = printerName;
+			foreach (ToolStripMenuItem item in printerMenu.Items)
+			{
+				item.Checked = item.Text == printerName;
+			}
+			PaperSize paper = printDocument.PrinterSettings.DefaultPageSettings.PaperSize;
+			PrintablePageWidth = paper.Width / 100f;
+			PrintablePageHeight = paper.Height / 100f;
+			UpdateImages();
+		}
+
+		private void LoadImages(ArrayList files)
+		{
+			foreach (string file in files)
+			{
+				flowLayoutPanel2.Controls.Add(new ImageViewListItem(file, printWidth, printHeight, flowLayoutPanel2.Controls.Count, PrintablePageWidth, PrintablePageHeight));
+			}
+		}
+
+		/// <summary>
+		/// Hands the print and paper sizes to every tile and redraws it.
+		/// </summary>
+		public void UpdateImages()
+		{
+			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			{
+				item.PrintWidth = printWidth;
+				item.PrintHeight = printHeight;
+				item.PaperWidth = PrintablePageWidth;
+				item.PaperHeight = PrintablePageHeight;
+				item.Invalidate();
+			}
 		}
 	}
 }

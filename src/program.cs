@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using System.Windows.Forms;
 using ePhotoPrinter;
 using KUtil;
@@ -11,6 +13,12 @@ namespace dalnoza.print
             // Runs once per process, before any static member of Program is used.
             LanvaRia.Startup();
         }
+
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.Run(new frmPrintImage(Application.StartupPath, new ArrayList(args)));
+		}
 	}
 	public static class ImageAccessor
 	{

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Data;
 using System.Windows.Forms;
 
@@ -78,5 +80,18 @@ namespace dalnoza.print
 			BindData(row);
 		}
 
+		/// <summary>
+		/// Fills the properties from a PrintFormat row and shows the format in the check box, ticked when it is the default.
+		/// </summary>
+		private void BindData(DataRow row)
+		{
+			Value = row["name"].ToString();
+			DeleteValue = row["id"].ToString();
+			IfDefault = row["ifdefault"].ToString();
+			PrintWidth = Convert.ToSingle(row["width"], CultureInfo.InvariantCulture);
+			PrintHeight = Convert.ToSingle(row["height"], CultureInfo.InvariantCulture);
+			checkBox1.Text = _value;
+			checkBox1.Checked = _ifDefault == "1";
+		}
 	}
 }

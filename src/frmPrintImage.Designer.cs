@@ -1,0 +1,78 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace dalnoza.print
+{
+	public partial class frmPrintImage
+	{
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new Container();
+			printerMenu = new ContextMenuStrip(components);
+			groupBox3 = new GroupBox { Text = "Pictures", Bounds = new Rectangle(10, 40, 520, 500) };
+			flowLayoutPanel2 = new FlowLayoutPanel { Bounds = new Rectangle(10, 20, 500, 430), AutoScroll = true };
+			label4 = new Label { Text = "Print mode:", Bounds = new Rectangle(10, 464, 70, 20) };
+			radioButton1 = new RadioButton { Text = "Cut", Bounds = new Rectangle(80, 460, 60, 24), Checked = true };
+			radioButton2 = new RadioButton { Text = "Resize", Bounds = new Rectangle(140, 460, 70, 24) };
+			checkBox1 = new CheckBox { Text = "All", Bounds = new Rectangle(230, 460, 60, 24) };
+			btnDelete = new Button { Text = "Delete", Bounds = new Rectangle(420, 458, 90, 28) };
+			groupBox3.Controls.AddRange(new Control[] { flowLayoutPanel2, label4, radioButton1, radioButton2, checkBox1, btnDelete });
+			groupBox1 = new GroupBox { Text = "Print format", Bounds = new Rectangle(540, 40, 270, 250) };
+			label5 = new Label { Text = "Width x height, in inches", Bounds = new Rectangle(10, 20, 250, 18) };
+			flowLayoutPanel1 = new FlowLayoutPanel { Bounds = new Rectangle(10, 40, 250, 160), AutoScroll = true };
+			button1 = new Button { Text = "Add", Bounds = new Rectangle(170, 210, 90, 28) };
+			groupBox1.Controls.AddRange(new Control[] { label5, flowLayoutPanel1, button1 });
+			groupBox2 = new GroupBox { Text = "Printer", Bounds = new Rectangle(540, 300, 270, 240) };
+			label1 = new Label { Text = "Printer:", Bounds = new Rectangle(10, 25, 60, 20) };
+			label2 = new Label { Bounds = new Rectangle(70, 25, 190, 20), Cursor = Cursors.Hand, ForeColor = Color.Blue };
+			label6 = new Label { Text = "Click the name to choose another printer", Bounds = new Rectangle(10, 47, 250, 18) };
+			button2 = new Button { Text = "Default printer", Bounds = new Rectangle(10, 75, 120, 28) };
+			button3 = new Button { Text = "Settings", Bounds = new Rectangle(140, 75, 120, 28) };
+			label3 = new Label { Text = "Copies:", Bounds = new Rectangle(10, 125, 60, 20) };
+			btnMinus = new Button { Text = "-", Bounds = new Rectangle(70, 120, 28, 28) };
+			lblCopies = new Label { Bounds = new Rectangle(100, 125, 40, 20), TextAlign = ContentAlignment.TopCenter };
+			button4 = new Button { Text = "+", Bounds = new Rectangle(142, 120, 28, 28) };
+			pictureBox1 = new PictureBox { Bounds = new Rectangle(180, 120, 28, 28), SizeMode = PictureBoxSizeMode.Zoom };
+			groupBox2.Controls.AddRange(new Control[] { label1, label2, label6, button2, button3, label3, btnMinus, lblCopies, button4, pictureBox1 });
+			button5 = new Button { Text = "Print", Bounds = new Rectangle(620, 556, 90, 30), ImageAlign = ContentAlignment.MiddleLeft };
+			button6 = new Button { Text = "Cancel", Bounds = new Rectangle(720, 556, 90, 30) };
+			Controls.AddRange(new Control[] { groupBox3, groupBox1, groupBox2, button5, button6 });
+			ClientSize = new Size(820, 600);
+			Text = "Print";
+			StartPosition = FormStartPosition.CenterScreen;
+			btnMin.Click += btnMin_Click;
+			btnMin.MouseEnter += btnMin_MouseEnter;
+			btnMin.MouseLeave += btnMin_MouseLeave;
+			btnClose.Click += btnClose_Click;
+			btnClose.MouseEnter += btnClose_MouseEnter;
+			btnClose.MouseLeave += btnClose_MouseLeave;
+			button2.MouseEnter += btnDefaultPrinter_MouseEnter;
+			button2.MouseLeave += btnDefaultPrinter_MouseLeave;
+			button3.MouseEnter += btnPrinterSetting_MouseEnter;
+			button3.MouseLeave += btnPrinterSetting_MouseLeave;
+			btnMinus.MouseEnter += btnMinus_MouseEnter;
+			btnMinus.MouseLeave += btnMinus_MouseLeave;
+			btnMinus.EnabledChanged += btnMinus_MouseLeave;
+			button4.MouseEnter += btnPlus_MouseEnter;
+			button4.MouseLeave += btnPlus_MouseLeave;
+			btnDelete.MouseEnter += btnDelete_MouseEnter;
+			btnDelete.MouseLeave += btnDelete_MouseLeave;
+			button1.MouseEnter += btnAdd_MouseEnter;
+			button1.MouseLeave += btnAdd_MouseLeave;
+			button5.MouseEnter += btnPrint_MouseEnter;
+			button5.MouseLeave += btnPrint_MouseLeave;
+			button6.MouseEnter += btnCancel_MouseEnter;
+			button6.MouseLeave += btnCancel_MouseLeave;
+		}
+	}
+}

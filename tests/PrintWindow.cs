@@ -1,0 +1,90 @@
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using dalnoza.print;
+using ImageMagick;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ePhotoPrinter.Tests
+{
+	/// <summary>
+	/// The print window as the program builds it, on a folder of its own holding PrintFormat.xml and
+	/// the pictures the test makes.
+	/// </summary>
+	public class PrintWindow
+	{
+		protected string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		protected frmPrintImage window;
+
+		protected ArrayList files = new ArrayList();
+
+		public PrintWindow()
+		{
+			// Magick.NET's native library must be loaded the stand-in's way before the test itself uses it.
+			RuntimeHelpers.RunClassConstructor(typeof(element.controls.MemoryDataBase.CThumbByMatic).TypeHandle);
+			Directory.CreateDirectory(folder);
+			File.Copy("PrintFormat.xml", Path.Combine(folder, "PrintFormat.xml"));
+			files.Add(Picture("wide.jpg", 600, 300, ImageFormat.Jpeg));
+			files.Add(Picture("tall.png", 300, 500, ImageFormat.Png));
+			string psd = Path.Combine(folder, "layers.psd");
+			using (MagickImage image = new MagickImage(MagickColors.Orange, 400, 400))
+			{
+				image.Write(psd, MagickFormat.Psd);
+			}
+			files.Add(psd);
+			window = new frmPrintImage(folder, files);
+		}
+
+		protected string Picture(string name, int width, int height, ImageFormat format)
+		{
+			string path = Path.Combine(folder, name);
+			using (Bitmap bitmap = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(bitmap))
+				{
+					g.Clear(Color.Blue);
+				}
+				bitmap.Save(path, format);
+			}
+			return path;
+		}
+
+		protected static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+		}
+
+		protected Control.ControlCollection Tiles
+		{
+			get { return Field<FlowLayoutPanel>(window, "flowLayoutPanel2").Controls; }
+		}
+
+		protected Control.ControlCollection Formats
+		{
+			get { return Field<FlowLayoutPanel>(window, "flowLayoutPanel1").Controls; }
+		}
+
+		[Fact]
+		public void StartShowsATilePerPictureAndARowPerFormatWithTheDefaultTicked()
+		{
+			Assert.Equal(3, Tiles.Count);
+			Assert.Equal(3, Formats.Count);
+			Assert.Equal("4 x 6", Field<CheckBox>(Formats[1], "checkBox1").Text);
+			Assert.True(Field<CheckBox>(Formats[1], "checkBox1").Checked);
+			Assert.False(Field<CheckBox>(Formats[0], "checkBox1").Checked || Field<CheckBox>(Formats[2], "checkBox1").Checked);
+			Bitmap psd = (Bitmap)Field<Image>(Tiles[2], "_thumbnail");
+			Assert.Equal(Color.Orange.ToArgb(), psd.GetPixel(psd.Width / 2, psd.Height / 2).ToArgb());
+			Assert.Equal(new PrinterSettings().PrinterName, Field<Label>(window, "label2").Text);
+			Assert.Equal("1", Field<Label>(window, "lblCopies").Text);
+			Assert.False(Field<Button>(window, "btnMinus").Enabled);
+		}
+	}
+}
