@@ -33,6 +33,7 @@ namespace dalnoza.print
 			Text = "Add a print format";
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
+			button1.Click += btnOK_Click;
 			button2.Click += btnCancel_Click;
 		}
 	}

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using dalnoza.form;
 
@@ -40,6 +42,34 @@ namespace dalnoza.print
 		public frmAddPrintFormat()
 		{
 			InitializeComponent();
+		}
+
+		/// <summary>
+		/// OK adds the format to the owner's dsPrintFormat, with the next id and a name made of its size.
+		/// </summary>
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			float width;
+			float height;
+			if (!float.TryParse(textBox1.Text, out width) || !float.TryParse(textBox2.Text, out height) || width <= 0 || height <= 0)
+			{
+				MessageBox.Show(this, "Enter the width and the height in inches, as numbers above 0.", Text);
+				return;
+			}
+			DataTable table = ((frmPrintImage)Owner).dsPrintFormat.Tables[0];
+			int id = 0;
+			foreach (DataRow row in table.Rows)
+			{
+				id = Math.Max(id, int.Parse(row["id"].ToString()));
+			}
+			DataRow format = table.NewRow();
+			format["id"] = (id + 1).ToString();
+			format["name"] = width + " x " + height;
+			format["width"] = width.ToString(CultureInfo.InvariantCulture);
+			format["height"] = height.ToString(CultureInfo.InvariantCulture);
+			format["ifdefault"] = "0";
+			table.Rows.Add(format);
+			DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>

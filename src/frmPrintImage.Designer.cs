@@ -50,6 +50,7 @@ namespace dalnoza.print
 			ClientSize = new Size(820, 600);
 			Text = "Print";
 			StartPosition = FormStartPosition.CenterScreen;
+			button1.Click += btnAdd_Click;
 			btnMin.Click += btnMin_Click;
 			btnMin.MouseEnter += btnMin_MouseEnter;
 			btnMin.MouseLeave += btnMin_MouseLeave;

@@ -346,6 +346,31 @@ namespace dalnoza.print
 			button.BackgroundImage = (Image)resourceManager.GetObject(button.Enabled ? picture : "picminus_none");
 		}
 
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (new frmAddPrintFormat().ShowDialog(this) == DialogResult.OK)
+			{
+				SaveFormats();
+			}
+		}
+
+		/// <summary>
+		/// Writes dsPrintFormat back to PrintFormat.xml and rebuilds the format list.
+		/// </summary>
+		public void SaveFormats()
+		{
+			dsPrintFormat.WriteXml(_AppPath + "\\PrintFormat.xml");
+			BindFormatList(dsPrintFormat);
+		}
+
+		public Control.ControlCollection FormatItems
+		{
+			get
+			{
+				return flowLayoutPanel1.Controls;
+			}
+		}
+
 		private void BindFormatList(DataSet ds)
 		{
 			CheckedValue = "";

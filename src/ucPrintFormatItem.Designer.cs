@@ -20,6 +20,8 @@ namespace dalnoza.print
 			linkLabel1 = new LinkLabel { Text = "Delete", Bounds = new Rectangle(170, 5, 50, 18) };
 			Controls.AddRange(new Control[] { checkBox1, linkLabel1 });
 			Size = new Size(225, 26);
+			checkBox1.CheckedChanged += checkBox1_CheckedChanged;
+			linkLabel1.LinkClicked += linkLabel1_LinkClicked;
 		}
 	}
 }

@@ -93,5 +93,45 @@ namespace dalnoza.print
 			checkBox1.Text = _value;
 			checkBox1.Checked = _ifDefault == "1";
 		}
+
+		/// <summary>
+		/// Ticking a row unticks the others and hands its size to the owner; unticking the ticked row leaves none.
+		/// </summary>
+		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		{
+			frmPrintImage owner = (frmPrintImage)ownerForm;
+			if (checkBox1.Checked)
+			{
+				owner.CheckedValue = _value;
+				owner.printWidth = _printWidth;
+				owner.printHeight = _printHeight;
+				foreach (ucPrintFormatItem item in owner.FormatItems)
+				{
+					item.checkBox1.Checked = item == this;
+				}
+			}
+			else if (owner.CheckedValue == _value)
+			{
+				owner.CheckedValue = "";
+				owner.printWidth = 0;
+				owner.printHeight = 0;
+			}
+			owner.UpdateImages();
+		}
+
+		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		{
+			frmPrintImage owner = (frmPrintImage)ownerForm;
+			DataTable table = owner.dsPrintFormat.Tables[0];
+			foreach (DataRow row in table.Rows)
+			{
+				if (row["id"].ToString() == _deleteValue)
+				{
+					table.Rows.Remove(row);
+					break;
+				}
+			}
+			owner.SaveFormats();
+		}
 	}
 }

@@ -62,6 +62,11 @@ namespace ePhotoPrinter.Tests
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 		}
 
+		protected static void Call(object owner, string name, params object[] args)
+		{
+			owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+		}
+
 		protected Control.ControlCollection Tiles
 		{
 			get { return Field<FlowLayoutPanel>(window, "flowLayoutPanel2").Controls; }
@@ -85,6 +90,71 @@ namespace ePhotoPrinter.Tests
 			Assert.Equal(new PrinterSettings().PrinterName, Field<Label>(window, "label2").Text);
 			Assert.Equal("1", Field<Label>(window, "lblCopies").Text);
 			Assert.False(Field<Button>(window, "btnMinus").Enabled);
+		}
+
+		[Fact]
+		public void TickingAFormatSetsTheSizesAndUnticksTheOthers()
+		{
+			Field<CheckBox>(Formats[2], "checkBox1").Checked = true;
+			Assert.Equal("8 x 10", window.CheckedValue);
+			Assert.Equal(new[] { 8f, 10f }, new[] { window.printWidth, window.printHeight });
+			Assert.Equal(10f, Field<float>(Tiles[0], "_printHeight"));
+			Assert.False(Field<CheckBox>(Formats[1], "checkBox1").Checked);
+			Field<CheckBox>(Formats[2], "checkBox1").Checked = false;
+			Assert.Equal(new[] { 0f, 0f }, new[] { window.printWidth, window.printHeight });
+		}
+
+		/// <summary>
+		/// Presses Add and answers the dialog: fills it in and presses OK, then closes the message it may
+		/// show and cancels the dialog if it is still open.
+		/// </summary>
+		protected void AddFormat(string width, string height)
+		{
+			window.Show();
+			Timer timer = new Timer { Interval = 300 };
+			bool filled = false;
+			timer.Tick += delegate
+			{
+				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+				if (top is frmAddPrintFormat && !filled)
+				{
+					filled = true;
+					Field<TextBox>(top, "textBox1").Text = width;
+					Field<TextBox>(top, "textBox2").Text = height;
+					top.BeginInvoke((MethodInvoker)Field<Button>(top, "button1").PerformClick);
+				}
+				else if (top != window)
+				{
+					top.Close();
+				}
+			};
+			timer.Start();
+			Field<Button>(window, "button1").PerformClick();
+			timer.Stop();
+		}
+
+		[Fact]
+		public void AddingAFormatWritesItToTheFile()
+		{
+			AddFormat("5", "7");
+			Assert.Equal(4, Formats.Count);
+			Assert.Contains("<name>5 x 7</name>", File.ReadAllText(Path.Combine(folder, "PrintFormat.xml")));
+		}
+
+		[Fact]
+		public void AFormatWithAnEmptyFieldIsNotSaved()
+		{
+			AddFormat("", "7");
+			Assert.Equal(3, Formats.Count);
+			Assert.DoesNotContain("7</height>", File.ReadAllText(Path.Combine(folder, "PrintFormat.xml")));
+		}
+
+		[Fact]
+		public void DeletingAFormatTakesItOutOfTheFile()
+		{
+			Call(Formats[2], "linkLabel1_LinkClicked", null, null);
+			Assert.Equal(2, Formats.Count);
+			Assert.DoesNotContain("8 x 10", File.ReadAllText(Path.Combine(folder, "PrintFormat.xml")));
 		}
 	}
 }
