@@ -23,6 +23,12 @@ namespace dalnoza.print
 			panel1.Controls.AddRange(new Control[] { checkBox1, btnCut, btnResize });
 			Controls.Add(panel1);
 			Size = new Size(160, 210);
+			btnCut.Click += btnCut_Click;
+			btnResize.Click += btnResize_Click;
+			btnCut.MouseEnter += btnCut_MouseEnter;
+			btnResize.MouseEnter += btnResize_MouseEnter;
+			btnCut.MouseLeave += button_MouseLeave;
+			btnResize.MouseLeave += button_MouseLeave;
 		}
 	}
 }

@@ -13,13 +13,25 @@ namespace dalnoza.print
 	/// </summary>
 	public partial class ImageViewListItem : UserControl
 	{
-		public bool ImageChecked { get; set; }
+		public bool ImageChecked
+		{
+			get
+			{
+				return checkBox1.Checked;
+			}
+			set
+			{
+				checkBox1.Checked = value;
+			}
+		}
 
 		public bool IsCut
 		{
 			set
 			{
 				_isCut = value;
+				SetupControls();
+				Invalidate();
 			}
 		}
 
@@ -28,6 +40,8 @@ namespace dalnoza.print
 			set
 			{
 				_isResize = value;
+				SetupControls();
+				Invalidate();
 			}
 		}
 
@@ -176,6 +190,39 @@ namespace dalnoza.print
 		{
 			btnCut.BackgroundImage = (Image)resourceManager.GetObject(_isCut ? "cut_press" : "cut_up");
 			btnResize.BackgroundImage = (Image)resourceManager.GetObject(_isResize ? "suoxiao_press" : "suoxiao_up");
+		}
+
+		private void btnCut_Click(object sender, EventArgs e)
+		{
+			IsCut = true;
+			IsResize = false;
+		}
+
+		private void btnResize_Click(object sender, EventArgs e)
+		{
+			IsCut = false;
+			IsResize = true;
+		}
+
+		private void btnCut_MouseEnter(object sender, EventArgs e)
+		{
+			if (!_isCut)
+			{
+				btnCut.BackgroundImage = (Image)resourceManager.GetObject("cut_over");
+			}
+		}
+
+		private void btnResize_MouseEnter(object sender, EventArgs e)
+		{
+			if (!_isResize)
+			{
+				btnResize.BackgroundImage = (Image)resourceManager.GetObject("suoxiao_over");
+			}
+		}
+
+		private void button_MouseLeave(object sender, EventArgs e)
+		{
+			SetupControls();
 		}
 
 		/// <summary>

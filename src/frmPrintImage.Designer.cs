@@ -51,6 +51,9 @@ namespace dalnoza.print
 			Text = "Print";
 			StartPosition = FormStartPosition.CenterScreen;
 			button1.Click += btnAdd_Click;
+			radioButton1.CheckedChanged += radioButton_CheckedChanged;
+			checkBox1.CheckedChanged += checkBox1_CheckedChanged;
+			btnDelete.Click += btnDelete_Click;
 			btnMin.Click += btnMin_Click;
 			btnMin.MouseEnter += btnMin_MouseEnter;
 			btnMin.MouseLeave += btnMin_MouseLeave;

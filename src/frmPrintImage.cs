@@ -408,6 +408,43 @@ namespace dalnoza.print
 			{
 				flowLayoutPanel2.Controls.Add(new ImageViewListItem(file, printWidth, printHeight, flowLayoutPanel2.Controls.Count, PrintablePageWidth, PrintablePageHeight));
 			}
+			radioButton_CheckedChanged(null, null);
+		}
+
+		/// <summary>
+		/// Cut or Resize, for every tile at once.
+		/// </summary>
+		private void radioButton_CheckedChanged(object sender, EventArgs e)
+		{
+			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			{
+				item.IsCut = radioButton1.Checked;
+				item.IsResize = radioButton2.Checked;
+			}
+		}
+
+		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		{
+			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			{
+				item.ImageChecked = checkBox1.Checked;
+			}
+		}
+
+		/// <summary>
+		/// Takes the ticked tiles out of the list, and their files out of imageFiles, so they are not printed.
+		/// </summary>
+		private void btnDelete_Click(object sender, EventArgs e)
+		{
+			foreach (ImageViewListItem item in new ArrayList(flowLayoutPanel2.Controls))
+			{
+				if (item.ImageChecked)
+				{
+					flowLayoutPanel2.Controls.Remove(item);
+					imageFiles.Remove(item._imagepath);
+					item.Dispose();
+				}
+			}
 		}
 
 		/// <summary>

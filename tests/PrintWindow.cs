@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -18,7 +19,7 @@ namespace ePhotoPrinter.Tests
 	/// The print window as the program builds it, on a folder of its own holding PrintFormat.xml and
 	/// the pictures the test makes.
 	/// </summary>
-	public class PrintWindow
+	public class PrintWindow : IDisposable
 	{
 		protected string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
@@ -41,6 +42,12 @@ namespace ePhotoPrinter.Tests
 			}
 			files.Add(psd);
 			window = new frmPrintImage(folder, files);
+			window.Show();
+		}
+
+		public void Dispose()
+		{
+			window.Dispose();
 		}
 
 		protected string Picture(string name, int width, int height, ImageFormat format)
@@ -110,7 +117,6 @@ namespace ePhotoPrinter.Tests
 		/// </summary>
 		protected void AddFormat(string width, string height)
 		{
-			window.Show();
 			Timer timer = new Timer { Interval = 300 };
 			bool filled = false;
 			timer.Tick += delegate
@@ -155,6 +161,58 @@ namespace ePhotoPrinter.Tests
 			Call(Formats[2], "linkLabel1_LinkClicked", null, null);
 			Assert.Equal(2, Formats.Count);
 			Assert.DoesNotContain("8 x 10", File.ReadAllText(Path.Combine(folder, "PrintFormat.xml")));
+		}
+
+		/// <summary>
+		/// The wide picture's tile in the tall 4 x 6 print area, drawn on a blank paper: whether the
+		/// print area's top and its centre show the (blue) picture.
+		/// </summary>
+		protected bool[] Covered(ImageViewListItem tile)
+		{
+			using (Bitmap paper = new Bitmap(850, 1100))
+			{
+				RectangleF area;
+				using (Graphics g = Graphics.FromImage(paper))
+				{
+					g.Clear(Color.White);
+					area = tile.DrawPicture(g, new RectangleF(0, 0, 850, 1100), false);
+				}
+				int x = (int)(area.X + area.Width / 2);
+				return new[] { paper.GetPixel(x, (int)(area.Y + area.Height / 20)).R < 50, paper.GetPixel(x, (int)(area.Y + area.Height / 2)).R < 50 };
+			}
+		}
+
+		[Fact]
+		public void CutCoversThePrintAreaAndResizeLeavesBands()
+		{
+			ImageViewListItem tile = (ImageViewListItem)Tiles[0];
+			Assert.Equal(new[] { true, true }, Covered(tile));
+			tile.btnResize.PerformClick();
+			Assert.Equal(new[] { false, true }, Covered(tile));
+			tile.btnCut.PerformClick();
+			Assert.Equal(new[] { true, true }, Covered(tile));
+		}
+
+		[Fact]
+		public void TheRadioButtonsSetEveryTile()
+		{
+			Field<RadioButton>(window, "radioButton2").Checked = true;
+			foreach (Control tile in Tiles)
+			{
+				Assert.Equal(new[] { false, true }, new[] { Field<bool>(tile, "_isCut"), Field<bool>(tile, "_isResize") });
+			}
+		}
+
+		[Fact]
+		public void DeleteRemovesTheTickedTilesAndTheirFilesOnly()
+		{
+			Field<CheckBox>(window, "checkBox1").Checked = true;
+			((ImageViewListItem)Tiles[1]).ImageChecked = false;
+			window.btnDelete.PerformClick();
+			Assert.Single(Tiles);
+			Assert.Equal(new[] { Path.Combine(folder, "tall.png") }, files.ToArray());
+			window.btnDelete.PerformClick();
+			Assert.Single(Tiles);
 		}
 	}
 }
