@@ -51,6 +51,15 @@ namespace dalnoza.print
 			Text = "Print";
 			StartPosition = FormStartPosition.CenterScreen;
 			button1.Click += btnAdd_Click;
+			button2.Click += btnDefaultPrinter_Click;
+			button3.Click += btnPrinterSetting_Click;
+			label2.Click += lblPrinter_Click;
+			printerMenu.ItemClicked += printerMenu_ItemClicked;
+			btnMinus.Click += btnMinus_Click;
+			button4.Click += btnPlus_Click;
+			button5.Click += btnPrint_Click;
+			button6.Click += btnCancel_Click;
+			printDocument.PrintPage += printDocument_PrintPage;
 			radioButton1.CheckedChanged += radioButton_CheckedChanged;
 			checkBox1.CheckedChanged += checkBox1_CheckedChanged;
 			btnDelete.Click += btnDelete_Click;

@@ -169,6 +169,8 @@ namespace dalnoza.print
 
 		private IContainer components = null;
 
+		private int pageIndex;
+
 		/// <summary>
 		/// For each window button, by the name SetButtonImage is given: the button, its normal picture and its hover picture.
 		/// </summary>
@@ -312,6 +314,82 @@ namespace dalnoza.print
 			Close();
 		}
 
+		private void btnCancel_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void btnPlus_Click(object sender, EventArgs e)
+		{
+			SetCopies(copies + 1);
+		}
+
+		private void btnMinus_Click(object sender, EventArgs e)
+		{
+			SetCopies(copies - 1);
+		}
+
+		private void SetCopies(int count)
+		{
+			copies = count;
+			lblCopies.Text = copies.ToString();
+			btnMinus.Enabled = copies > 1;
+		}
+
+		private void btnDefaultPrinter_Click(object sender, EventArgs e)
+		{
+			SelectPrinter("");
+		}
+
+		private void lblPrinter_Click(object sender, EventArgs e)
+		{
+			printerMenu.Show(label2, 0, label2.Height);
+		}
+
+		private void printerMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+		{
+			SelectPrinter(e.ClickedItem.Text);
+		}
+
+		/// <summary>
+		/// Opens the driver's settings dialog of the selected printer and takes its result back (Windows only).
+		/// </summary>
+		private void btnPrinterSetting_Click(object sender, EventArgs e)
+		{
+			PrinterSettings settings = printDocument.PrinterSettings;
+			IntPtr hPrinter = IntPtr.Zero;
+			IntPtr hDevMode = settings.GetHdevmode(settings.DefaultPageSettings);
+			IntPtr pDevMode = GlobalLock(hDevMode);
+			OpenPrinter(settings.PrinterName, ref hPrinter, 0);
+			if (DocumentProperties(Handle, hPrinter, settings.PrinterName, pDevMode, ref pDevMode, DM_IN_PROMPT | DM_OUT_BUFFER) == 1)
+			{
+				settings.SetHdevmode(hDevMode);
+				settings.DefaultPageSettings.SetHdevmode(hDevMode);
+			}
+			ClosePrinter(hPrinter);
+			GlobalUnlock(hDevMode);
+			GlobalFree(hDevMode);
+		}
+
+		private void btnPrint_Click(object sender, EventArgs e)
+		{
+			pageIndex = 0;
+			if (flowLayoutPanel2.Controls.Count > 0)
+			{
+				printDocument.Print();
+			}
+		}
+
+		/// <summary>
+		/// One page a picture and copy: each picture still in the list, copies times, as its tile shows it.
+		/// </summary>
+		private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
+		{
+			ImageViewListItem item = (ImageViewListItem)flowLayoutPanel2.Controls[pageIndex / copies];
+			item.DrawPicture(e.Graphics, e.PageBounds, true);
+			e.HasMorePages = ++pageIndex < flowLayoutPanel2.Controls.Count * copies;
+		}
+
 		private void InitializeUI()
 		{
 			buttonImages = new Hashtable
@@ -396,7 +474,8 @@ namespace dalnoza.print
 			{
 				item.Checked = item.Text == printerName;
 			}
-			PaperSize paper = printDocument.PrinterSettings.DefaultPageSettings.PaperSize;
+			printDocument.DefaultPageSettings = printDocument.PrinterSettings.DefaultPageSettings;
+			PaperSize paper = printDocument.DefaultPageSettings.PaperSize;
 			PrintablePageWidth = paper.Width / 100f;
 			PrintablePageHeight = paper.Height / 100f;
 			UpdateImages();

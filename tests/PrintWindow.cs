@@ -214,5 +214,47 @@ namespace ePhotoPrinter.Tests
 			window.btnDelete.PerformClick();
 			Assert.Single(Tiles);
 		}
+
+		[Fact]
+		public void MinusIsDisabledAtOneCopy()
+		{
+			Field<Button>(window, "button4").PerformClick();
+			Assert.Equal("2", Field<Label>(window, "lblCopies").Text);
+			Assert.True(Field<Button>(window, "btnMinus").Enabled);
+			Field<Button>(window, "btnMinus").PerformClick();
+			Assert.Equal("1", Field<Label>(window, "lblCopies").Text);
+			Assert.False(Field<Button>(window, "btnMinus").Enabled);
+		}
+
+		[Fact]
+		public void PickingAPrinterFromTheMenuSelectsIt()
+		{
+			ToolStripItemCollection items = Field<ContextMenuStrip>(window, "printerMenu").Items;
+			ToolStripMenuItem picked = (ToolStripMenuItem)items[items.Count - 1];
+			Call(window, "printerMenu_ItemClicked", null, new ToolStripItemClickedEventArgs(picked));
+			Assert.Equal(picked.Text, Field<PrintDocument>(window, "printDocument").PrinterSettings.PrinterName);
+			Assert.Equal(picked.Text, Field<Label>(window, "label2").Text);
+			Assert.True(picked.Checked);
+		}
+
+		[Fact]
+		public void PrintingMakesAPagePerPictureAndCopyAsTheTilesShow()
+		{
+			((ImageViewListItem)Tiles[1]).ImageChecked = true;
+			window.btnDelete.PerformClick();
+			((ImageViewListItem)Tiles[0]).btnResize.PerformClick();
+			Field<Button>(window, "button4").PerformClick();
+			PreviewPrintController controller = new PreviewPrintController();
+			Field<PrintDocument>(window, "printDocument").PrintController = controller;
+			Field<Button>(window, "button5").PerformClick();
+			PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
+			Assert.Equal(4, pages.Length);
+			// near the top of the 4 x 6 print area: a band on the resized wide picture, the picture on the cut one
+			float top = 0.5f - 0.45f * 6 / window.PrintablePageHeight;
+			Bitmap resized = (Bitmap)pages[1].Image;
+			Bitmap cut = (Bitmap)pages[2].Image;
+			Assert.Equal(Color.White.ToArgb(), resized.GetPixel(resized.Width / 2, (int)(resized.Height * top)).ToArgb());
+			Assert.Equal(Color.Orange.ToArgb(), cut.GetPixel(cut.Width / 2, (int)(cut.Height * top)).ToArgb());
+		}
 	}
 }
