@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace dalnoza.print

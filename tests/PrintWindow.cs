@@ -48,6 +48,7 @@ namespace ePhotoPrinter.Tests
 		public void Dispose()
 		{
 			window.Dispose();
+			Directory.Delete(folder, true);
 		}
 
 		protected string Picture(string name, int width, int height, ImageFormat format)
