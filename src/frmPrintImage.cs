@@ -364,7 +364,7 @@ namespace dalnoza.print
 			if (DocumentProperties(Handle, hPrinter, settings.PrinterName, pDevMode, ref pDevMode, DM_IN_PROMPT | DM_OUT_BUFFER) == 1)
 			{
 				settings.SetHdevmode(hDevMode);
-				settings.DefaultPageSettings.SetHdevmode(hDevMode);
+				printDocument.DefaultPageSettings.SetHdevmode(hDevMode);
 			}
 			ClosePrinter(hPrinter);
 			GlobalUnlock(hDevMode);
