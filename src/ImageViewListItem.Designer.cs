@@ -11,6 +11,11 @@ namespace dalnoza.print
 			{
 				components.Dispose();
 			}
+			if (disposing && _image != null)
+			{
+				_image.Dispose();
+				_thumbnail.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
