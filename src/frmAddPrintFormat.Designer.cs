@@ -26,15 +26,15 @@ namespace dalnoza.print
 			label4 = new Label { Text = "inches", Bounds = new Rectangle(156, 78, 60, 20) };
 			label6 = new Label { Text = "For example 5 x 7", Bounds = new Rectangle(10, 104, 250, 18) };
 			groupBox1.Controls.AddRange(new Control[] { label5, label1, textBox1, label2, label3, textBox2, label4, label6 });
-			button1 = new Button { Text = "OK", Bounds = new Rectangle(100, 150, 85, 28) };
-			button2 = new Button { Text = "Cancel", Bounds = new Rectangle(195, 150, 85, 28) };
-			Controls.AddRange(new Control[] { groupBox1, button1, button2 });
+			btnOK = new Button { Text = "OK", Bounds = new Rectangle(100, 150, 85, 28) };
+			btnCancel = new Button { Text = "Cancel", Bounds = new Rectangle(195, 150, 85, 28) };
+			Controls.AddRange(new Control[] { groupBox1, btnOK, btnCancel });
 			ClientSize = new Size(290, 190);
 			Text = "Add a print format";
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
-			button1.Click += btnOK_Click;
-			button2.Click += btnCancel_Click;
+			btnOK.Click += btnOK_Click;
+			btnCancel.Click += btnCancel_Click;
 		}
 	}
 }

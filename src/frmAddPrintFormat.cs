@@ -12,9 +12,9 @@ namespace dalnoza.print
 	/// </summary>
 	public partial class frmAddPrintFormat : Form
 	{
-		private Button button1;
+		private Button btnOK;
 
-		private Button button2;
+		private Button btnCancel;
 
 		private GroupBox groupBox1;
 

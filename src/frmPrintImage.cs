@@ -85,21 +85,21 @@ namespace dalnoza.print
 
 		private GroupBox groupBox3;
 
-		private Button button1;
+		private Button btnAdd;
 
-		private Button button2;
+		private Button btnDefaultPrinter;
 
-		private Button button3;
+		private Button btnPrinterSetting;
 
 		private Button btnMinus;
 
-		private Button button4;
+		private Button btnPlus;
 
-		private Button button5;
+		private Button btnPrint;
 
 		private Label label1;
 
-		private Label label2;
+		private Label lblPrinter;
 
 		private Label label3;
 
@@ -111,7 +111,7 @@ namespace dalnoza.print
 
 		private Label label5;
 
-		private Button button6;
+		private Button btnCancel;
 
 		private Label label6;
 
@@ -343,7 +343,7 @@ namespace dalnoza.print
 
 		private void lblPrinter_Click(object sender, EventArgs e)
 		{
-			printerMenu.Show(label2, 0, label2.Height);
+			printerMenu.Show(lblPrinter, 0, lblPrinter.Height);
 		}
 
 		private void printerMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -396,21 +396,21 @@ namespace dalnoza.print
 			{
 				{ "min", new object[] { btnMin, "button_noneBG", "button_BG" } },
 				{ "close", new object[] { btnClose, "button_noneBG", "button_BG" } },
-				{ "defaultprinter", new object[] { button2, "moren_up", "moren_over" } },
-				{ "printersetting", new object[] { button3, "shezhi_up", "shezhi_over" } },
+				{ "defaultprinter", new object[] { btnDefaultPrinter, "moren_up", "moren_over" } },
+				{ "printersetting", new object[] { btnPrinterSetting, "shezhi_up", "shezhi_over" } },
 				{ "minus", new object[] { btnMinus, "picminus_up", "picminus_over" } },
-				{ "plus", new object[] { button4, "picadd_up", "picadd_over" } },
+				{ "plus", new object[] { btnPlus, "picadd_up", "picadd_over" } },
 				{ "delete", new object[] { btnDelete, "button1_bg", "button1_bg_over" } },
-				{ "add", new object[] { button1, "button1_bg", "button1_bg_over" } },
-				{ "print", new object[] { button5, "button1_bg", "button1_bg_over" } },
-				{ "cancel", new object[] { button6, "button1_bg", "button1_bg_over" } }
+				{ "add", new object[] { btnAdd, "button1_bg", "button1_bg_over" } },
+				{ "print", new object[] { btnPrint, "button1_bg", "button1_bg_over" } },
+				{ "cancel", new object[] { btnCancel, "button1_bg", "button1_bg_over" } }
 			};
 			foreach (string name in buttonImages.Keys)
 			{
 				SetButtonImage(name + "_out");
 			}
 			pictureBox1.Image = (Image)resourceManager.GetObject("copy_pic");
-			button5.Image = (Image)resourceManager.GetObject("print_ico");
+			btnPrint.Image = (Image)resourceManager.GetObject("print_ico");
 		}
 
 		/// <summary>
@@ -469,7 +469,7 @@ namespace dalnoza.print
 		{
 			printDocument.PrinterSettings.PrinterName = name == "" ? new PrinterSettings().PrinterName : name;
 			printerName = printDocument.PrinterSettings.PrinterName;
-			label2.Text = printerName;
+			lblPrinter.Text = printerName;
 			foreach (ToolStripMenuItem item in printerMenu.Items)
 			{
 				item.Checked = item.Text == printerName;

@@ -95,7 +95,7 @@ namespace ePhotoPrinter.Tests
 			Assert.False(Field<CheckBox>(Formats[0], "checkBox1").Checked || Field<CheckBox>(Formats[2], "checkBox1").Checked);
 			Bitmap psd = (Bitmap)Field<Image>(Tiles[2], "_thumbnail");
 			Assert.Equal(Color.Orange.ToArgb(), psd.GetPixel(psd.Width / 2, psd.Height / 2).ToArgb());
-			Assert.Equal(new PrinterSettings().PrinterName, Field<Label>(window, "label2").Text);
+			Assert.Equal(new PrinterSettings().PrinterName, Field<Label>(window, "lblPrinter").Text);
 			Assert.Equal("1", Field<Label>(window, "lblCopies").Text);
 			Assert.False(Field<Button>(window, "btnMinus").Enabled);
 		}
@@ -128,7 +128,7 @@ namespace ePhotoPrinter.Tests
 					filled = true;
 					Field<TextBox>(top, "textBox1").Text = width;
 					Field<TextBox>(top, "textBox2").Text = height;
-					top.BeginInvoke((MethodInvoker)Field<Button>(top, "button1").PerformClick);
+					top.BeginInvoke((MethodInvoker)Field<Button>(top, "btnOK").PerformClick);
 				}
 				else if (top != window)
 				{
@@ -136,7 +136,7 @@ namespace ePhotoPrinter.Tests
 				}
 			};
 			timer.Start();
-			Field<Button>(window, "button1").PerformClick();
+			Field<Button>(window, "btnAdd").PerformClick();
 			timer.Stop();
 		}
 
@@ -219,7 +219,7 @@ namespace ePhotoPrinter.Tests
 		[Fact]
 		public void MinusIsDisabledAtOneCopy()
 		{
-			Field<Button>(window, "button4").PerformClick();
+			Field<Button>(window, "btnPlus").PerformClick();
 			Assert.Equal("2", Field<Label>(window, "lblCopies").Text);
 			Assert.True(Field<Button>(window, "btnMinus").Enabled);
 			Field<Button>(window, "btnMinus").PerformClick();
@@ -234,7 +234,7 @@ namespace ePhotoPrinter.Tests
 			ToolStripMenuItem picked = (ToolStripMenuItem)items[items.Count - 1];
 			Call(window, "printerMenu_ItemClicked", null, new ToolStripItemClickedEventArgs(picked));
 			Assert.Equal(picked.Text, Field<PrintDocument>(window, "printDocument").PrinterSettings.PrinterName);
-			Assert.Equal(picked.Text, Field<Label>(window, "label2").Text);
+			Assert.Equal(picked.Text, Field<Label>(window, "lblPrinter").Text);
 			Assert.True(picked.Checked);
 		}
 
@@ -244,10 +244,10 @@ namespace ePhotoPrinter.Tests
 			((ImageViewListItem)Tiles[1]).ImageChecked = true;
 			window.btnDelete.PerformClick();
 			((ImageViewListItem)Tiles[0]).btnResize.PerformClick();
-			Field<Button>(window, "button4").PerformClick();
+			Field<Button>(window, "btnPlus").PerformClick();
 			PreviewPrintController controller = new PreviewPrintController();
 			Field<PrintDocument>(window, "printDocument").PrintController = controller;
-			Field<Button>(window, "button5").PerformClick();
+			Field<Button>(window, "btnPrint").PerformClick();
 			PreviewPageInfo[] pages = controller.GetPreviewPageInfo();
 			Assert.Equal(4, pages.Length);
 			// near the top of the 4 x 6 print area: a band on the resized wide picture, the picture on the cut one
