@@ -18,13 +18,13 @@ namespace dalnoza.print
 
 		private GroupBox groupBox1;
 
-		private TextBox textBox1;
+		private TextBox txtWidth;
 
 		private Label label1;
 
 		private Label label2;
 
-		private TextBox textBox2;
+		private TextBox txtHeight;
 
 		private Label label3;
 
@@ -51,7 +51,7 @@ namespace dalnoza.print
 		{
 			float width;
 			float height;
-			if (!float.TryParse(textBox1.Text, out width) || !float.TryParse(textBox2.Text, out height) || width <= 0 || height <= 0)
+			if (!float.TryParse(txtWidth.Text, out width) || !float.TryParse(txtHeight.Text, out height) || width <= 0 || height <= 0)
 			{
 				MessageBox.Show(this, "Enter the width and the height in inches, as numbers above 0.", Text);
 				return;

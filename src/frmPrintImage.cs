@@ -119,15 +119,15 @@ namespace dalnoza.print
 
 		public Button btnDelete;
 
-		private FlowLayoutPanel flowLayoutPanel1;
+		private FlowLayoutPanel formatPanel;
 
-		private FlowLayoutPanel flowLayoutPanel2;
+		private FlowLayoutPanel imagePanel;
 
-		private RadioButton radioButton1;
+		private RadioButton rbCut;
 
-		private RadioButton radioButton2;
+		private RadioButton rbResize;
 
-		private CheckBox checkBox1;
+		private CheckBox chkAll;
 
 		public DataSet dsPrintFormat = new DataSet("format");
 
@@ -374,7 +374,7 @@ namespace dalnoza.print
 		private void btnPrint_Click(object sender, EventArgs e)
 		{
 			pageIndex = 0;
-			if (flowLayoutPanel2.Controls.Count > 0)
+			if (imagePanel.Controls.Count > 0)
 			{
 				printDocument.Print();
 			}
@@ -385,9 +385,9 @@ namespace dalnoza.print
 		/// </summary>
 		private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			ImageViewListItem item = (ImageViewListItem)flowLayoutPanel2.Controls[pageIndex / copies];
+			ImageViewListItem item = (ImageViewListItem)imagePanel.Controls[pageIndex / copies];
 			item.DrawPicture(e.Graphics, e.PageBounds, true);
-			e.HasMorePages = ++pageIndex < flowLayoutPanel2.Controls.Count * copies;
+			e.HasMorePages = ++pageIndex < imagePanel.Controls.Count * copies;
 		}
 
 		private void InitializeUI()
@@ -445,7 +445,7 @@ namespace dalnoza.print
 		{
 			get
 			{
-				return flowLayoutPanel1.Controls;
+				return formatPanel.Controls;
 			}
 		}
 
@@ -454,10 +454,10 @@ namespace dalnoza.print
 			CheckedValue = "";
 			printWidth = 0;
 			printHeight = 0;
-			flowLayoutPanel1.Controls.Clear();
+			formatPanel.Controls.Clear();
 			foreach (DataRow row in ds.Tables[0].Rows)
 			{
-				flowLayoutPanel1.Controls.Add(new ucPrintFormatItem(row, this));
+				formatPanel.Controls.Add(new ucPrintFormatItem(row, this));
 			}
 			UpdateImages();
 		}
@@ -485,7 +485,7 @@ namespace dalnoza.print
 		{
 			foreach (string file in files)
 			{
-				flowLayoutPanel2.Controls.Add(new ImageViewListItem(file, printWidth, printHeight, flowLayoutPanel2.Controls.Count, PrintablePageWidth, PrintablePageHeight));
+				imagePanel.Controls.Add(new ImageViewListItem(file, printWidth, printHeight, imagePanel.Controls.Count, PrintablePageWidth, PrintablePageHeight));
 			}
 			radioButton_CheckedChanged(null, null);
 		}
@@ -495,18 +495,18 @@ namespace dalnoza.print
 		/// </summary>
 		private void radioButton_CheckedChanged(object sender, EventArgs e)
 		{
-			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			foreach (ImageViewListItem item in imagePanel.Controls)
 			{
-				item.IsCut = radioButton1.Checked;
-				item.IsResize = radioButton2.Checked;
+				item.IsCut = rbCut.Checked;
+				item.IsResize = rbResize.Checked;
 			}
 		}
 
-		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		private void chkAll_CheckedChanged(object sender, EventArgs e)
 		{
-			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			foreach (ImageViewListItem item in imagePanel.Controls)
 			{
-				item.ImageChecked = checkBox1.Checked;
+				item.ImageChecked = chkAll.Checked;
 			}
 		}
 
@@ -515,11 +515,11 @@ namespace dalnoza.print
 		/// </summary>
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
-			foreach (ImageViewListItem item in new ArrayList(flowLayoutPanel2.Controls))
+			foreach (ImageViewListItem item in new ArrayList(imagePanel.Controls))
 			{
 				if (item.ImageChecked)
 				{
-					flowLayoutPanel2.Controls.Remove(item);
+					imagePanel.Controls.Remove(item);
 					imageFiles.Remove(item._imagepath);
 					item.Dispose();
 				}
@@ -531,7 +531,7 @@ namespace dalnoza.print
 		/// </summary>
 		public void UpdateImages()
 		{
-			foreach (ImageViewListItem item in flowLayoutPanel2.Controls)
+			foreach (ImageViewListItem item in imagePanel.Controls)
 			{
 				item.PrintWidth = printWidth;
 				item.PrintHeight = printHeight;

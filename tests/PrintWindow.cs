@@ -77,12 +77,12 @@ namespace ePhotoPrinter.Tests
 
 		protected Control.ControlCollection Tiles
 		{
-			get { return Field<FlowLayoutPanel>(window, "flowLayoutPanel2").Controls; }
+			get { return Field<FlowLayoutPanel>(window, "imagePanel").Controls; }
 		}
 
 		protected Control.ControlCollection Formats
 		{
-			get { return Field<FlowLayoutPanel>(window, "flowLayoutPanel1").Controls; }
+			get { return Field<FlowLayoutPanel>(window, "formatPanel").Controls; }
 		}
 
 		[Fact]
@@ -126,8 +126,8 @@ namespace ePhotoPrinter.Tests
 				if (top is frmAddPrintFormat && !filled)
 				{
 					filled = true;
-					Field<TextBox>(top, "textBox1").Text = width;
-					Field<TextBox>(top, "textBox2").Text = height;
+					Field<TextBox>(top, "txtWidth").Text = width;
+					Field<TextBox>(top, "txtHeight").Text = height;
 					top.BeginInvoke((MethodInvoker)Field<Button>(top, "btnOK").PerformClick);
 				}
 				else if (top != window)
@@ -197,7 +197,7 @@ namespace ePhotoPrinter.Tests
 		[Fact]
 		public void TheRadioButtonsSetEveryTile()
 		{
-			Field<RadioButton>(window, "radioButton2").Checked = true;
+			Field<RadioButton>(window, "rbResize").Checked = true;
 			foreach (Control tile in Tiles)
 			{
 				Assert.Equal(new[] { false, true }, new[] { Field<bool>(tile, "_isCut"), Field<bool>(tile, "_isResize") });
@@ -207,7 +207,7 @@ namespace ePhotoPrinter.Tests
 		[Fact]
 		public void DeleteRemovesTheTickedTilesAndTheirFilesOnly()
 		{
-			Field<CheckBox>(window, "checkBox1").Checked = true;
+			Field<CheckBox>(window, "chkAll").Checked = true;
 			((ImageViewListItem)Tiles[1]).ImageChecked = false;
 			window.btnDelete.PerformClick();
 			Assert.Single(Tiles);
