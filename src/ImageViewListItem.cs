@@ -144,7 +144,7 @@ namespace dalnoza.print
 			// library at up to 200x200 with the aspect ratio kept.
 			if (imagePath.EndsWith(".psd", StringComparison.OrdinalIgnoreCase))
 			{
-				bitmap = new Bitmap(element.controls.MemoryDataBase.CThumbByMatic.GFLThumbImage(element.controls.CReViewFile.ImageClass.Nativer, imagePath, 200, 200, keepRatio: true));
+				bitmap = new Bitmap(MemoryDataBase.CThumbByMatic.GFLThumbImage(CReViewFile.ImageClass.Nativer, imagePath, 200, 200, keepRatio: true));
 			}
 			else
 			{
@@ -166,9 +166,9 @@ namespace dalnoza.print
 			// which becomes 100x50.
 			if (width > rectangle.Width || height > rectangle.Height)
 			{
-				float scale = Math.Min((float)rectangle.Width / (float)width, (float)rectangle.Height / (float)height);
-				width = (int)(scale * (float)width);
-				height = (int)(scale * (float)height);
+				float scale = Math.Min((float)rectangle.Width / width, (float)rectangle.Height / height);
+				width = (int)(scale * width);
+				height = (int)(scale * height);
 			}
 			_image = bitmap;
 			_thumbnail = bitmap.GetThumbnailImage(width, height, ThumbnailCallback, IntPtr.Zero);

@@ -306,7 +306,7 @@ namespace dalnoza.print
 
 		private void btnMin_Click(object sender, EventArgs e)
 		{
-			base.WindowState = FormWindowState.Minimized;
+			WindowState = FormWindowState.Minimized;
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)
